@@ -1,0 +1,70 @@
+using UnityEngine;
+
+public class SoundPromptScript : MonoBehaviour
+{
+    public AudioSource Bagpipe;
+    public AudioSource Drum;
+    public AudioSource Cymbal;
+    public AudioSource Horn;
+    public SCORE score;
+    private int speed;
+    // Start is called before the first frame update
+    void Start()
+    {
+        score = GameObject.Find("Image").GetComponent<SCORE>();
+        
+        Bagpipe = GameObject.Find("Bagpipes").GetComponent<AudioSource>();
+        Drum = GameObject.Find("Drum").GetComponent<AudioSource>();
+        Cymbal = GameObject.Find("Cymbals").GetComponent<AudioSource>();
+        Horn = GameObject.Find("Horn").GetComponent<AudioSource>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Integer division, so speed rises by 1 every 50 points: score 120 gives speed 12.
+        speed = 10+(score.score / 50 );
+        this.gameObject.GetComponent<Rigidbody2D>().velocity = transform.up * speed;
+    }
+
+    private void OnTriggerStay2D(Collider2D other)
+    {
+        // Reaching the Finish zone unhit costs 5 to 14 morale, since the int Random.Range excludes
+        // its upper bound.
+        if (other.tag == "Finish")
+        {
+            Destroy(this.gameObject);
+            score.morale -= Random.Range(5, 15);
+        }
+        // A hit only counts on the frame the key goes down while the prompt overlaps the matching
+        // zone; holding the key does nothing.
+        if (other.tag == "Bagpipes" && Input.GetKeyDown(KeyCode.Q))
+        {
+            Bagpipe.Play();
+            Destroy(this.gameObject);
+            score.morale += 5;
+            score.score += 10;
+        }
+        if (other.tag == "Drum" && Input.GetKeyDown(KeyCode.R))
+        {
+            Drum.Play();
+            Destroy(this.gameObject);
+            score.morale += 5;
+            score.score += 10;
+        }
+        if (other.tag == "Cymbals" && Input.GetKeyDown(KeyCode.E))
+        {
+            Cymbal.Play();
+            Destroy(this.gameObject);
+            score.morale += 5;
+            score.score += 10;
+        }
+        if (other.tag == "Horn" && Input.GetKeyDown(KeyCode.W))
+        {
+            Horn.Play();
+            Destroy(this.gameObject);
+            score.morale += 5;
+            score.score += 10;
+        }
+    }
+}
