@@ -1,5 +1,5 @@
-// Plays Unity's part: builds the scenes, runs a frame a line of input (its letters are the keys pressed)
-// and prints what the player sees when it changes.
+// Plays Unity's part: builds the scenes, runs a frame for each line of input (its letters are the keys
+// pressed) and prints what the player sees when it changes.
 using System;
 using UnityEngine;
 using UnityEngine.UI;

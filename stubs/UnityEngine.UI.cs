@@ -1,4 +1,4 @@
-// The rest of the stand-in for Unity, not Unity: the UI and scene loading that the scripts in src/ call.
+// The rest of the stand-in for Unity, not Unity: its UI and scene loading.
 namespace UnityEngine.UI
 {
     public class Image { public Color color; public float fillAmount; }
