@@ -14,7 +14,7 @@ public static class Engine
     public static Action<int> build;
     public static int loaded;
     internal static string keys;
-    internal static int frame;
+    static int frame;
     static HashSet<MonoBehaviour> started = new();
     internal static List<(IEnumerator routine, int wake)> coroutines = new();
 
