@@ -1,5 +1,5 @@
-// Plays Unity's part: builds the scenes, runs a frame for each line of input (its letters are the keys
-// pressed) and prints what the player sees when it changes.
+// Plays Unity's part: builds the scenes, runs a frame per input line (its letters are keys) and prints
+// what changes.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -20,7 +20,7 @@ public static class Program
         var prompt = new GameObject("Prompt");
         prompt.AddComponent<SoundPromptScript>();
         prompt.AddComponent<Rigidbody2D>();
-        Component.Destroy(prompt); // the prefab stays out of the live scene
+        Component.Destroy(prompt); // a prefab, not live
         string[] instruments = { "Bagpipes", "Horn", "Cymbals", "Drum" };
         for (int lane = 0; lane < 4; lane++)
         {

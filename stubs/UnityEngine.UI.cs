@@ -1,4 +1,4 @@
-// The rest of the stand-in for Unity, not Unity: its UI and scene loading.
+// The stand-in's UI and scene loading, not Unity's.
 namespace UnityEngine.UI
 {
     public class Image { public Color color; public float fillAmount; }
@@ -12,7 +12,6 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(int index)
         {
             Engine.scene.Clear();
-            Engine.coroutines.Clear();
             Engine.build(Engine.loaded = index);
         }
     }

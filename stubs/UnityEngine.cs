@@ -1,5 +1,4 @@
-// A stand-in for the Unity engine, not Unity: what the scripts in src/ call, and Engine.Frame, one frame
-// (a 50th of a second) of Unity's loop.
+// A stand-in for Unity, not Unity: what src/ calls, and Engine.Frame, one 50th of a second of its loop.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,7 +15,7 @@ public static class Engine
     internal static string keys;
     static int frame;
     static HashSet<MonoBehaviour> started = new();
-    internal static List<(IEnumerator routine, int wake)> coroutines = new();
+    static List<(IEnumerator routine, int wake)> coroutines = new();
 
     public static void Frame(string pressed)
     {
@@ -82,7 +81,7 @@ public class Component
 
     public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
     {
-        var copy = new GameObject(original.name) { tag = original.tag };
+        var copy = new GameObject(original.name);
         copy.transform.position = position;
         copy.components = original.components.Select(c => (Component)c.MemberwiseClone()).ToList();
         copy.components.ForEach(c => c.gameObject = copy);
@@ -108,7 +107,7 @@ public record struct Vector3(float x, float y)
 
 public record struct Color(string name)
 {
-    public static readonly Color red = new("red"), yellow = new("yellow"), green = new("green");
+    public static Color red = new("red"), yellow = new("yellow"), green = new("green");
 }
 
 public static class Random
