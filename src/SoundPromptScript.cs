@@ -8,6 +8,7 @@ public class SoundPromptScript : MonoBehaviour
     public AudioSource Horn;
     public SCORE score;
     private int speed;
+    private string pressed = "", held = "";
     // Start is called before the first frame update
     void Start()
     {
@@ -25,6 +26,14 @@ public class SoundPromptScript : MonoBehaviour
         // Integer division, so speed rises by 1 every 50 points: score 120 gives speed 12.
         speed = 10+(score.score / 50 );
         this.gameObject.GetComponent<Rigidbody2D>().velocity = transform.up * speed;
+        foreach (KeyCode key in new[] { KeyCode.Q, KeyCode.W, KeyCode.E, KeyCode.R })
+            if (Input.GetKeyDown(key)) pressed += key;
+    }
+
+    void FixedUpdate()
+    {
+        held = pressed;
+        pressed = "";
     }
 
     private void OnTriggerStay2D(Collider2D other)
@@ -36,30 +45,30 @@ public class SoundPromptScript : MonoBehaviour
             Destroy(this.gameObject);
             score.morale -= Random.Range(5, 15);
         }
-        // A hit only counts on the frame the key goes down while the prompt overlaps the matching
-        // zone; holding the key does nothing.
-        if (other.tag == "Bagpipes" && Input.GetKeyDown(KeyCode.Q))
+        // A hit only counts on the first physics step after the key goes down while the prompt
+        // overlaps the matching zone; holding the key does nothing.
+        if (other.tag == "Bagpipes" && held.Contains("Q"))
         {
             Bagpipe.Play();
             Destroy(this.gameObject);
             score.morale += 5;
             score.score += 10;
         }
-        if (other.tag == "Drum" && Input.GetKeyDown(KeyCode.R))
+        if (other.tag == "Drum" && held.Contains("R"))
         {
             Drum.Play();
             Destroy(this.gameObject);
             score.morale += 5;
             score.score += 10;
         }
-        if (other.tag == "Cymbals" && Input.GetKeyDown(KeyCode.E))
+        if (other.tag == "Cymbals" && held.Contains("E"))
         {
             Cymbal.Play();
             Destroy(this.gameObject);
             score.morale += 5;
             score.score += 10;
         }
-        if (other.tag == "Horn" && Input.GetKeyDown(KeyCode.W))
+        if (other.tag == "Horn" && held.Contains("W"))
         {
             Horn.Play();
             Destroy(this.gameObject);

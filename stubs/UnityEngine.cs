@@ -22,7 +22,7 @@ public static class Engine
         keys = pressed;
         var all = scene.SelectMany(o => o.components).ToList();
         foreach (var b in all.OfType<MonoBehaviour>()) if (started.Add(b)) Call(b, "Start");
-        foreach (var b in all.OfType<MonoBehaviour>()) Call(b, "Update");
+        foreach (var b in all.OfType<MonoBehaviour>()) { Call(b, "Update"); Call(b, "FixedUpdate"); }
         foreach (var body in all.OfType<Rigidbody2D>())
         {
             var p = body.transform.position += body.velocity * 0.02f;
